@@ -1,0 +1,434 @@
+using System;
+
+namespace YouViewer
+{
+    /// <summary>
+    /// One queued video entry shown in the user interface; every property setter raises
+    /// PropertyChanged, but only when the stored value actually changes.
+    /// </summary>
+    [Serializable]
+    internal sealed class VideoInfoViewModel : System.ComponentModel.INotifyPropertyChanged
+    {
+        /// <summary>
+        /// The delegate is excluded from serialization, so subscribers are never written out and a
+        /// deserialized entry starts with no listeners.
+        /// </summary>
+        [NonSerialized]
+        private System.ComponentModel.PropertyChangedEventHandler PropertyChangedEvent;
+        private string title;
+        private string videoID;
+        private string videoUrl;
+        private string downloadUrl;
+        private string format;
+        private string convertTo;
+        private string resolution;
+        private string duration;
+        private long size;
+        private int progress;
+        private string status;
+        private string index;
+        private int speed;
+        private int retryCount;
+        private string saveTo;
+        private string fileName;
+        private bool canDelete;
+
+        /// <summary>
+        /// Index is set to empty first and only assigned the caller's value last, so every other
+        /// field is already filled when Index changes and is announced.
+        /// </summary>
+        public VideoInfoViewModel(string Title, string VideoID, string Format, string ConvertTo,
+            string Resolution, string SaveTo, string Index)
+        {
+            // If the caller passes an empty or null Index, the final assignment either raises no
+            // event or changes it to null.
+            this.Index = string.Empty;
+            this.Title = Title;
+            this.VideoID = VideoID;
+            this.Format = Format;
+            this.ConvertTo = ConvertTo;
+            this.Resolution = Resolution;
+            this.SaveTo = SaveTo;
+            // A new entry always starts as Ready with zero retries, zero progress and deletion
+            // allowed.
+            Status = Properties.Resources.Ready;
+            RetryCount = 0;
+            Progress = 0;
+            CanDelete = true;
+            this.Index = Index;
+        }
+        /// <summary>
+        /// Same as the other constructor but Index stays empty, for entries that have no position
+        /// yet.
+        /// </summary>
+        public VideoInfoViewModel(string Title, string VideoID, string Format, string ConvertTo,
+            string Resolution, string SaveTo)
+        {
+            Index = string.Empty;
+            this.Title = Title;
+            this.VideoID = VideoID;
+            this.Format = Format;
+            this.ConvertTo = ConvertTo;
+            this.Resolution = Resolution;
+            this.SaveTo = SaveTo;
+            Status = Properties.Resources.Ready;
+            RetryCount = 0;
+            Progress = 0;
+            CanDelete = true;
+        }
+
+        /// <summary>
+        /// Explicit accessors keep the backing delegate private, so only this class can raise the
+        /// event.
+        /// </summary>
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
+        {
+            add { PropertyChangedEvent += value; }
+            remove { PropertyChangedEvent -= value; }
+        }
+
+        public string Title
+        {
+            get { return title; }
+            set
+            {
+                // Despite its name, this flag records that the value differs, not that anyone is
+                // subscribed; the subscriber check comes below.
+                bool HasPropertyChangedSubscription = false;
+                // String comparison is by value, so assigning an equal string raises no
+                // notification.
+                if(title != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                // The field is stored before the event fires, so handlers reading Title see the
+                // new value.
+                title = value;
+                // The null check stops the event from firing when there are no subscribers, as
+                // during construction.
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Title)));
+                }
+            }
+        }
+        public string VideoID
+        {
+            get { return videoID; }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                if(videoID != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                videoID = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(VideoID)));
+                }
+            }
+        }
+        public string VideoUrl
+        {
+            get { return videoUrl; }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                if(videoUrl != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                videoUrl = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(VideoUrl)));
+                }
+            }
+        }
+        public string DownloadUrl
+        {
+            get { return downloadUrl; }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                if(downloadUrl != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                downloadUrl = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(DownloadUrl)));
+                }
+            }
+        }
+        public string Format
+        {
+            get { return format; }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                if(format != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                format = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Format)));
+                }
+            }
+        }
+        public string ConvertTo
+        {
+            get { return convertTo; }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                if(convertTo != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                convertTo = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(ConvertTo)));
+                }
+            }
+        }
+        public string Resolution
+        {
+            get { return resolution; }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                if(resolution != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                resolution = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Resolution)));
+                }
+            }
+        }
+        public string Duration
+        {
+            get { return duration; }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                if(duration != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                duration = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Duration)));
+                }
+            }
+        }
+        /// <summary>
+        /// Size is a long so entries larger than 2 GB do not overflow.
+        /// </summary>
+        public long Size
+        {
+            get
+            {
+                return size;
+            }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                if(size != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                size = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Size)));
+                }
+            }
+        }
+        /// <summary>
+        /// No range is enforced; callers decide whether this is a percentage such as 0 to 100.
+        /// </summary>
+        public int Progress
+        {
+            get
+            {
+                return progress;
+            }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                // Setting the same value again, for example 42 twice in a row, raises only one
+                // notification.
+                if(progress != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                progress = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Progress)));
+                }
+            }
+        }
+        public string Status
+        {
+            get
+            {
+                return status;
+            }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                if(status != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                status = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Status)));
+                }
+            }
+        }
+        /// <summary>
+        /// Index is held as text, so ordering it sorts lexically: "10" comes before "9".
+        /// </summary>
+        public string Index
+        {
+            get
+            {
+                return index;
+            }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                if(index != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                index = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Index)));
+                }
+            }
+        }
+        /// <summary>
+        /// Speed is an int with no unit or bound enforced here; the producer of the value decides
+        /// both.
+        /// </summary>
+        public int Speed
+        {
+            get { return speed; }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                if(speed != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                speed = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Speed)));
+                }
+            }
+        }
+        /// <summary>
+        /// Starts at 0 in both constructors; nothing here caps how high it can climb.
+        /// </summary>
+        public int RetryCount
+        {
+            get
+            {
+                return retryCount;
+            }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                if(retryCount != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                retryCount = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(RetryCount)));
+                }
+            }
+        }
+        /// <summary>
+        /// Stores the target location as given; no check is made that the path exists.
+        /// </summary>
+        public string SaveTo
+        {
+            get { return saveTo; }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                if(saveTo != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                saveTo = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(SaveTo)));
+                }
+            }
+        }
+        public string FileName
+        {
+            get { return fileName; }
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                if(fileName != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                fileName = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(FileName)));
+                }
+            }
+        }
+        /// <summary>
+        /// Starts true in both constructors; the value is only stored and announced, nothing here
+        /// enforces it.
+        /// </summary>
+        public bool CanDelete
+        {
+            get
+            {
+                return canDelete;
+            }
+
+            set
+            {
+                bool HasPropertyChangedSubscription = false;
+                // For a bool the event fires only on a real flip, so setting false twice notifies
+                // once.
+                if(canDelete != value)
+                {
+                    HasPropertyChangedSubscription = true;
+                }
+                canDelete = value;
+                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                {
+                    PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(CanDelete)));
+                }
+            }
+        }
+    }
+}
