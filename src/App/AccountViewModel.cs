@@ -14,6 +14,8 @@ namespace App
 
 		private string mVersion = AppSettings.Version;
 
+		private General.Security.License mLicense;
+
 		public string UserName
 		{
 			get
@@ -50,6 +52,19 @@ namespace App
 			{
 				mVersion = value;
 				RaisePropertyChanged(nameof(Version));
+			}
+		}
+
+		public General.Security.License License
+		{
+			get
+			{
+				return mLicense;
+			}
+			set
+			{
+				mLicense = value;
+				RaisePropertyChanged(nameof(License));
 			}
 		}
 

@@ -108,7 +108,7 @@ namespace App
             {
                 // Duplicates match on both video id and folder, so the same video can be queued
                 // into different folders.
-                int index = videos.IndexOf(videos.Where(v => v.VideoId == video.VideoId && v.DownloadPath == video.DownloadPath).FirstOrDefault());
+                int index = videos.IndexOf(videos.Where(v => v.VideoID == video.VideoID && v.SaveTo == video.SaveTo).FirstOrDefault());
                 if (index > -1)
                 {
                     // An existing entry is moved to the end instead of being added twice.

@@ -13,7 +13,7 @@ namespace App
     {
         static readonly object obj = new object();
         static LicenseViewModel licenseModel = LicenseViewModel.GetInstance();
-        static SoftActivate.Licensing.LicenseTemplate lics = new LicenseTemplate(IntValues.Of(380), IntValues.Of(384), AppSettings.EccPublicKey, null, IntValues.Of(388), IntValues.Of(392), AppSettings.productID.ToString());
+        static SoftActivate.Licensing.LicenseTemplate lics = new LicenseTemplate(IntValues.Of(380), IntValues.Of(384), AppSettings.eccpk, null, IntValues.Of(388), IntValues.Of(392), AppSettings.productID.ToString());
 
         internal static SoftActivate.Licensing.LicenseTemplate SoftTemplate { get => lics; set => lics = value; }
 
@@ -40,7 +40,7 @@ namespace App
             }
 
             //check license
-            Tools.IsLicensed(licenseInfo, AppSettings.PublicKey, AppSettings.productName);
+            Tools.IsLicensed(licenseInfo, AppSettings.pk, AppSettings.productName);
 
             MessageBoxResult messageBoxResult = System.Windows.MessageBox.Show(StringResources.ReadString(1712),
                   StringResources.ReadString(1854), MessageBoxButton.OK, MessageBoxImage.Information);
@@ -170,7 +170,7 @@ namespace App
                     try
                     {
                         TimeoutWebClient s = new TimeoutWebClient();
-                        s.TimeOut = AppSettings.ServerDateTimeOut;
+                        s.Timeout = AppSettings.ServerDateTimeOut;
                         string response = s.DownloadString(AppSettings.ServerDateURL);
                         string[] strArr = response.Split("\'".ToCharArray());
                         AppSettings.internetDate = new DateTime(int.Parse(strArr[2]), int.Parse(strArr[1]), int.Parse(strArr[0]));
@@ -295,10 +295,10 @@ namespace App
             info = LicenseKeyedStream.LoadLicense(AppSettings.licenseFilePath);
 
             //check license
-            Tools.IsLicensed(info, AppSettings.PublicKey, AppSettings.productName);
+            Tools.IsLicensed(info, AppSettings.pk, AppSettings.productName);
 
 
-            General.Security.LicenseAuthorization.LicenseTerms terms = info.LicenseTermsGet(AppSettings.PublicKey);
+            General.Security.LicenseAuthorization.LicenseTerms terms = info.LicenseTermsGet(AppSettings.pk);
             AppSettings.UserName = terms.UserEmail;
             licenseModel.IsValid = true;
         }
@@ -308,9 +308,9 @@ namespace App
             
             try
             {
-                SoftActivate.Licensing.LicensingClient client = new SoftActivate.Licensing.LicensingClient(AppSettings.guid.getARefAddress(), li.paramsGuidGet(),null, li.dateValidGet(), li.daysFreeGet());
-                client.setTimeValidationMethod(TIME_VALIDATION_METHOD.LOCAL_TIME);
-                valid = client.isValid();
+                SoftActivate.Licensing.LicensingClient client = new SoftActivate.Licensing.LicensingClient(StringResources.ReadString(204), li.HardwareId,null, li.LicenseExpirationDate, li.DaysFree);
+                client.TimeValidationMethod = TIME_VALIDATION_METHOD.LOCAL_TIME;
+                valid = client.IsLicenseValid();
             }
             catch (Exception ex)
             {
@@ -336,12 +336,12 @@ namespace App
                     li = (YouViewer.LicenseInfo)bf.Deserialize(fStream);
                     if (li != null)
                     {
-                        licenseModel.RegisteredUser = li.registerNameGet();
-                        AccountViewModel.GetInstance().UserName = li.registerNameGet();
-                        licenseModel.GuidParams = li.paramsGuidGet();
-                        licenseModel.DateValid = li.dateValidGet();
-                        licenseModel.DaysFree = li.daysFreeGet();
-                        licenseModel.CompanyName = li.companyNameGet();
+                        licenseModel.RegisteredUser = li.UserName;
+                        AccountViewModel.GetInstance().UserName = li.UserName;
+                        licenseModel.GuidParams = li.HardwareId;
+                        licenseModel.DateValid = li.LicenseExpirationDate;
+                        licenseModel.DaysFree = li.DaysFree;
+                        licenseModel.CompanyName = li.CompanyName;
                         if (ValidateOnline(li))
                         {
                             licenseModel.IsValid = true;

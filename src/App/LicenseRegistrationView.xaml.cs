@@ -229,12 +229,12 @@ namespace App
                 // boxes that were checked. The e-mail handed to the client comes from
                 // emailTextBox.
                 license.LicenseKey = vm.LicenseKey.Trim();
-                license.Name = vm.Name.Trim();
+                license.UserName = vm.Name.Trim();
                 license.ActivationKey = vm.Licensing.ActivationKey;
                 vm.ActivationKey = vm.Licensing.ActivationKey;
                 license.HardwareId = vm.Licensing.HardwareId;
                 vm.HardwareId = vm.Licensing.HardwareId;
-                license.Expires = vm.Licensing.LicenseExpirationDate;
+                license.LicenseExpirationDate = vm.Licensing.LicenseExpirationDate;
                 vm.Expires = vm.Licensing.LicenseExpirationDate;
                 // The license is saved before HasLicense is set to true. If SaveLicense throws,
                 // the flag stays false from the reset at the start of the attempt.

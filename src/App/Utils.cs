@@ -198,7 +198,7 @@ namespace App
         {
             // A saved location wins; otherwise the documents folder, then pictures, and finally an
             // empty string if neither resolves.
-            var output = Settings.Default.SaveLocation;
+            var output = YouTube.ApplicationSettings.Default.SelectedSaveTo;
             if (!string.IsNullOrWhiteSpace(output))
                 return output;
 

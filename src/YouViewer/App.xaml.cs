@@ -1,7 +1,28 @@
 using System;
+using System.Windows;
+using App;
+using Properties = App.Properties;
 
 namespace YouViewer
 {
+    /// <summary>
+    /// The program's start: the licence check, then the main window. The licence check's message
+    /// boxes and activation window come before the main window, so the program shuts down only
+    /// when the main window is closed, not when they close (ShutdownMode in App.xaml).
+    /// </summary>
+    public partial class App : Application
+    {
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+            LicenseGate.EnsureDataDirectories();
+            LicenseGate.CheckLicense();
+            MainWindow = new MainWindow();
+            ShutdownMode = ShutdownMode.OnMainWindowClose;
+            MainWindow.Show();
+        }
+    }
+
     /// <summary>
     /// One queued video entry shown in the user interface; every property setter raises
     /// PropertyChanged, but only when the stored value actually changes.

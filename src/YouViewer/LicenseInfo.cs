@@ -22,5 +22,9 @@ namespace YouViewer {
         public string ActivationKey { get; set; }
 
         public DateTime LicenseExpirationDate { get; set; }
+
+        public int DaysFree { get; set; }
+
+        public string CompanyName { get; set; }
     }
 }
