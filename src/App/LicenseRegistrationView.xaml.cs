@@ -148,6 +148,20 @@ namespace App
         {
             // LicensePath is replaced with whatever the file browser returns.
             LicensePath = LicenseGate.BrowseLicenseFile();
+            if (LicensePath == null)
+            {
+                return;
+            }
+            // The chosen file is copied to the licence file's place and checked; a refusal is
+            // shown like a failed activation.
+            try
+            {
+                LicenseGate.LoadLicense(LicensePath);
+            }
+            catch (Exception ex)
+            {
+                ProcessException2_Safe(ex);
+            }
         }
 
         private void OnCancel(object sender, RoutedEventArgs e)
