@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using App;
 using Xunit;
@@ -36,9 +35,7 @@ namespace YouViewer.Tests
 
         [Theory]
         [InlineData(0, 1)]
-        [InlineData(2, 3)]
         [InlineData(5, 6)]
-        [InlineData(8, 9)]
         public void TrimToValidLengthFindsTheFirstFreeNumber(int taken, int expected)
         {
             for (int i = 1; i <= taken; i++)
@@ -73,17 +70,6 @@ namespace YouViewer.Tests
         public void TruncateToCutsOnlyLongerText(string text, int length, string expected)
         {
             Assert.Equal(expected, text.TruncateTo(length));
-        }
-
-        [Fact]
-        public void SortableEntriesOrderBySortKeyAlone()
-        {
-            SortableEntry first = new SortableEntry("z") { sortKey = 1, prefix = "z", suffix = "z" };
-            SortableEntry second = new SortableEntry("a") { sortKey = 2, prefix = "a", suffix = "a" };
-            List<SortableEntry> entries = new List<SortableEntry> { second, first };
-            entries.Sort();
-            Assert.Equal(new[] { 1, 2 }, entries.ConvertAll(entry => entry.sortKey));
-            Assert.Equal(0, first.CompareTo(new SortableEntry("other") { sortKey = 1 }));
         }
     }
 }

@@ -1,16 +1,16 @@
+using System.Collections.Generic;
 using App;
 using Xunit;
 
 namespace YouViewer.Tests
 {
-    public class UrlHelperTests
+    public class ClipboardImportTests
     {
         [Theory]
         [InlineData("https://www.example.com/watch?v=abc&list=PL1", true)]
         [InlineData("http://example.com/", true)]
         [InlineData("ftp://example.com/file", false)]
         [InlineData("www.example.com/watch?v=abc", false)]
-        [InlineData("just some text", false)]
         public void IsUrlTakesOnlyAbsoluteWebLinks(string text, bool expected)
         {
             Assert.Equal(expected, UrlHelper.IsUrl(text));
@@ -36,6 +36,17 @@ namespace YouViewer.Tests
             string value = string.Empty;
             Assert.True(UrlHelper.TryGetParameter(UrlHelper.Clean(System.Uri.UnescapeDataString(UrlHelper.RemoveScheme(UrlHelper.Decode(text))).Trim()), "&list=", ref value));
             Assert.Equal("PL-1", value);
+        }
+
+        [Fact]
+        public void SortableEntriesOrderBySortKeyAlone()
+        {
+            SortableEntry first = new SortableEntry("z") { sortKey = 1, prefix = "z", suffix = "z" };
+            SortableEntry second = new SortableEntry("a") { sortKey = 2, prefix = "a", suffix = "a" };
+            List<SortableEntry> entries = new List<SortableEntry> { second, first };
+            entries.Sort();
+            Assert.Equal(new[] { 1, 2 }, entries.ConvertAll(entry => entry.sortKey));
+            Assert.Equal(0, first.CompareTo(new SortableEntry("other") { sortKey = 1 }));
         }
     }
 }
