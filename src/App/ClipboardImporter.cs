@@ -25,12 +25,12 @@ namespace App
         {
             string clipboardText = Clipboard.GetText(TextDataFormat.Text).Trim();
             VideoEntrySource.Instance.StatusText = clipboardText;
-            // Only text that is a URL and contains "&list" gets past this; anything else returns
-            // after the prompt, whichever button is pressed.
+            // Text that is not a URL containing "&list" is asked about: Yes (a list url that
+            // cannot be read) returns, No goes on to the single-video path below.
             if (!UrlHelper.IsUrl(clipboardText) || !clipboardText.Contains("&list"))
             {
-                MessageBox.Show("Is this list url?" + Environment.NewLine + clipboardText, "Warning", MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
-                return;
+                if (MessageBox.Show("Is this list url?" + Environment.NewLine + clipboardText, "Warning", MessageBoxButton.YesNo, MessageBoxImage.Asterisk) == MessageBoxResult.Yes)
+                    return;
             }
             int importedCount = 0;
             string PlaylistId = string.Empty;
@@ -68,14 +68,15 @@ namespace App
                             AddVideo(new YouViewer.VideoInfoViewModel(entry.suffix, entry.prefix, settings.Format, settings.Quality, settings.Extension, firstTitle, index.ToString(countText)));
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        VideoEntrySource.Instance.StatusText += " " + ex.Message;
                     }
                 }
             }
             string videoId = string.Empty;
             string videoUrl = string.Empty;
-            // Reached when the user cancels, the playlist is empty or its load failed.
+            // Reached when the user answers No or cancels, the playlist is empty or its load failed.
             if (importedCount < 1)
             {
                 if (!PlaylistReader.TryGetVideoId(clipboardText, out videoId))
@@ -88,15 +89,16 @@ namespace App
                 {
                     IEnumerable<ClipboardItem> formats = PlaylistReader.GetFormats(videoId, false);
                     // First throws when no 360p MP4 exists; the catch then leaves the queue
-                    // unchanged.
+                    // unchanged and shows why in the status text.
                     ClipboardItem format = formats.First(IsPreferredFormat);
                     videoUrl = format.Url;
                     string title = videoId.Substring(0);
                     VideoSettings settings = VideoEntrySource.Instance.Settings;
                     AddVideo(new YouViewer.VideoInfoViewModel(videoUrl, title, settings.Format, settings.Quality, settings.Extension, VideoEntrySource.Instance.DownloadPath));
                 }
-                catch
+                catch (Exception ex)
                 {
+                    VideoEntrySource.Instance.StatusText += " " + ex.Message;
                 }
             }
         }

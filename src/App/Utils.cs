@@ -10,7 +10,7 @@ namespace App
     internal static class StorageHelper
     {
         internal static Random RandomSource = new Random();
-        internal static string Suffix = "\\";
+        internal static string Suffix = " ({0})";
         internal static int NextRandomInt()
         {
             return RandomSource.Next(0, 12);
@@ -86,7 +86,7 @@ namespace App
                 return pName;
 
             // The suffix goes before the extension so the extension stays last, e.g. "a.mp4"
-            // becomes "a" + Suffix + ".mp4".
+            // becomes the template "a ({0}).mp4", which TrimToValidLength numbers.
             if (Path.HasExtension(pName))
                 return TrimToValidLength(pName.Insert(pName.LastIndexOf(Path.GetExtension(pName)), Suffix));
             return TrimToValidLength(pName + Suffix);
@@ -150,17 +150,16 @@ namespace App
         {
             var name = Path.GetFileNameWithoutExtension(pName);
             var extension = Path.GetExtension(pName);
-            return string.Format(StringResources.ReadString(9254), name, pNumber, extension);
+            return Path.Combine(Path.GetDirectoryName(pName), string.Format(StringResources.ReadString(9254), name, pNumber, extension));
         }
 
         internal static string GetUniqueDirectoryPath(string pFullFile, string pStringToStart)
         {
             var start = pStringToStart;
             var number = 1;
-            // Only File.Exists is checked, so an existing directory with the same name does not
-            // count as taken; CreateDirectory then succeeds on an existing directory and returns
-            // that path.
-            while (File.Exists(Path.Combine(pFullFile, start)))
+            // A file or a directory of the same name counts as taken, so a new directory is
+            // always created.
+            while (File.Exists(Path.Combine(pFullFile, start)) || Directory.Exists(Path.Combine(pFullFile, start)))
             {
                 number += 1;
                 // The first candidate has no number; later candidates start at 2, giving "name",

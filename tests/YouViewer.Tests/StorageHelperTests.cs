@@ -33,6 +33,20 @@ namespace YouViewer.Tests
             Assert.Equal(path, StorageHelper.ResolveFileName(path));
         }
 
+        [Fact]
+        public void ResolveFileNameNumbersATakenName()
+        {
+            string path = Touch("video.mp4");
+            Assert.Equal(Path.Combine(folder, "video (1).mp4"), StorageHelper.ResolveFileName(path));
+        }
+
+        [Fact]
+        public void GenerateUniqueNameStaysInTheFolderOfATakenName()
+        {
+            string path = Touch("video.mp4");
+            Assert.StartsWith(folder, StorageHelper.GenerateUniqueName(path));
+        }
+
         [Theory]
         [InlineData(0, 1)]
         [InlineData(5, 6)]
@@ -57,6 +71,7 @@ namespace YouViewer.Tests
         public void GetUniqueDirectoryPathNumbersTakenNamesFromTwo()
         {
             Assert.Equal(Path.Combine(folder, "list"), StorageHelper.GetUniqueDirectoryPath(folder, "list"));
+            Assert.Equal(Path.Combine(folder, "list 2"), StorageHelper.GetUniqueDirectoryPath(folder, "list"));
             Touch("clip");
             Touch("clip 2");
             string path = StorageHelper.GetUniqueDirectoryPath(folder, "clip");
