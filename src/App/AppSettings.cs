@@ -31,7 +31,7 @@ namespace App
         /// </summary>
         internal static bool lookJs = IntValues.Of(960) != 0;
         internal static string UserName = StringResources.ReadString(6220);
-        internal static string Version = DefaultHolder11.Apply(InstanceHolder51.Invoke(InstanceHolder109.Apply(InstanceHolder045.Invoke())));
+        internal static string Version = VersionText.Apply(AssemblyVersionReader.Invoke(AssemblyNameReader.Apply(ExecutingAssembly.Invoke())));
         internal static string strLicenseFile = StringResources.ReadString(6255);
         internal static string pk = StringResources.ReadString(6316);
         internal static string eccpk = StringResources.ReadString(7962);
@@ -84,23 +84,23 @@ namespace App
             // This is called before the other setup calls, so DownloaderCount is already final
             // when they run.
             ApplyDownloaderCountRule();
-            InstanceHolder038.Invoke(InstanceHolder1052.Invoke(StringResources.ReadString(8427)));
-            InstanceHolder093.Invoke(StringResources.ReadString(8673));
-            InstanceHolder1392.Invoke(StringResources.ReadString(8728));
-            InstanceHolder117.Invoke(StringResources.ReadString(8767));
-            InstanceHolder1182.Invoke(StringResources.ReadString(8790));
-            InstanceHolder058.Invoke(StringResources.ReadString(8835));
+            IconPathSetter.Invoke(GeometryParser.Invoke(StringResources.ReadString(8427)));
+            CompanySetter.Invoke(StringResources.ReadString(8673));
+            CompanyUrlSetter.Invoke(StringResources.ReadString(8728));
+            CompanyFaqUrlSetter.Invoke(StringResources.ReadString(8767));
+            TitleSetter.Invoke(StringResources.ReadString(8790));
+            ShortTitleSetter.Invoke(StringResources.ReadString(8835));
         }
 
         /// <summary>
-        /// The result of InstanceHolder05 falls into one of three bands, and each band sets its own
+        /// The result of CoreCount falls into one of three bands, and each band sets its own
         /// downloader count. A value equal to the first bound takes the low band. A value equal to
         /// the second bound takes the middle band, because that test is strictly greater-than. This
         /// method can be called again later to recompute the count.
         /// </summary>
         internal static void ApplyDownloaderCountRule()
         {
-            int count = InstanceHolder05.Invoke();
+            int count = CoreCount.Invoke();
             if (count <= IntValues.Of(860))
             {
                 DownloaderCount = IntValues.Of(864);
@@ -159,9 +159,9 @@ namespace App
             FeatureItem item = new FeatureItem();
             ItemNameSetter.Apply(item, StringResources.ReadString(nameId));
             ItemDescriptionSetter.Apply(item, StringResources.ReadString(descriptionId));
-            DefaultHolder51.Apply(item, IntValues.Of(numberId));
-            DefaultHolder26.Apply(item, StringResources.ReadString(groupId));
-            InstanceHolder034.Apply(item, StringResources.ReadString(detailId));
+            ItemNumberSetter.Apply(item, IntValues.Of(numberId));
+            ItemGroupSetter.Apply(item, StringResources.ReadString(groupId));
+            ItemDetailSetter.Apply(item, StringResources.ReadString(detailId));
             ItemEnabledSetter.Apply(item, StringResources.ReadString(enabledId));
             // Duplicates are not checked, so calling this twice with the same ids adds two items.
             features.Add(item);

@@ -20,12 +20,12 @@ namespace App
         internal static int Invoke(ref TimeSpan span) => span.Minutes;
     }
 
-    internal static class InstanceHolder67
+    internal static class SecondsPart
     {
         internal static int Invoke(ref TimeSpan span) => span.Seconds;
     }
 
-    internal static class InstanceHolder116
+    internal static class NumberText
     {
         internal static string Invoke(ref int value) => value.ToString();
     }
@@ -35,12 +35,12 @@ namespace App
         internal static string Invoke(ref int value, string format) => value.ToString(format);
     }
 
-    internal static class InstanceHolder01
+    internal static class TextFormatter
     {
         internal static string Invoke(string format, string text) => string.Format(format, text);
     }
 
-    internal static class InstanceHolder0142
+    internal static class TextJoiner
     {
         internal static string Invoke(string first, string second) => string.Concat(first, second);
     }
@@ -49,12 +49,12 @@ namespace App
 
     #region SortableEntry
 
-    internal static class InstanceHolder0412
+    internal static class PartsJoiner
     {
         internal static string Invoke(object[] parts) => string.Concat(parts);
     }
 
-    internal static class InstanceHolder45
+    internal static class KeyComparer
     {
         internal static int Invoke(ref int value, int other) => value.CompareTo(other);
     }
@@ -68,27 +68,27 @@ namespace App
         internal static DateTime Invoke() => DateTime.Now;
     }
 
-    internal static class InstanceHolder05
+    internal static class CoreCount
     {
         internal static int Invoke() => Environment.ProcessorCount;
     }
 
-    internal static class InstanceHolder045
+    internal static class ExecutingAssembly
     {
         internal static Assembly Invoke() => Assembly.GetExecutingAssembly();
     }
 
-    internal static class InstanceHolder109
+    internal static class AssemblyNameReader
     {
         internal static AssemblyName Apply(Assembly assembly) => assembly.GetName();
     }
 
-    internal static class InstanceHolder51
+    internal static class AssemblyVersionReader
     {
         internal static Version Invoke(AssemblyName name) => name.Version;
     }
 
-    internal static class DefaultHolder11
+    internal static class VersionText
     {
         internal static string Apply(Version version) => version.ToString();
     }
@@ -98,37 +98,37 @@ namespace App
         internal static string Invoke() => Environment.UserName;
     }
 
-    internal static class InstanceHolder1052
+    internal static class GeometryParser
     {
         internal static Geometry Invoke(string path) => Geometry.Parse(path);
     }
 
-    internal static class InstanceHolder038
+    internal static class IconPathSetter
     {
         internal static void Invoke(Geometry icon) => AppSettings.IconPath = icon;
     }
 
-    internal static class InstanceHolder093
+    internal static class CompanySetter
     {
         internal static void Invoke(string text) => AppSettings.Company = text;
     }
 
-    internal static class InstanceHolder1392
+    internal static class CompanyUrlSetter
     {
         internal static void Invoke(string text) => AppSettings.CompanyUrl = text;
     }
 
-    internal static class InstanceHolder117
+    internal static class CompanyFaqUrlSetter
     {
         internal static void Invoke(string text) => AppSettings.CompanyFaqUrl = text;
     }
 
-    internal static class InstanceHolder1182
+    internal static class TitleSetter
     {
         internal static void Invoke(string text) => AppSettings.Title = text;
     }
 
-    internal static class InstanceHolder058
+    internal static class ShortTitleSetter
     {
         internal static void Invoke(string text) => AppSettings.ShortTitle = text;
     }
@@ -147,17 +147,17 @@ namespace App
         internal static void Apply(FeatureItem item, string text) => item.Description = text;
     }
 
-    internal static class DefaultHolder51
+    internal static class ItemNumberSetter
     {
         internal static void Apply(FeatureItem item, int number) => item.Number = number;
     }
 
-    internal static class DefaultHolder26
+    internal static class ItemGroupSetter
     {
         internal static void Apply(FeatureItem item, string text) => item.Group = text;
     }
 
-    internal static class InstanceHolder034
+    internal static class ItemDetailSetter
     {
         internal static void Apply(FeatureItem item, string text) => item.Detail = text;
     }
@@ -171,7 +171,7 @@ namespace App
 
     #region SettingsView
 
-    internal static class InstanceHolder72
+    internal static class ComponentInitializer
     {
         internal static void Invoke(SettingsView view) => view.InitializeComponent();
     }
@@ -181,7 +181,7 @@ namespace App
         internal static void Invoke(SettingsView view, ViewModelProvider model) => view.DataContext = model;
     }
 
-    internal static class InstanceHolder077
+    internal static class DefaultSettings
     {
         internal static ApplicationSettings Invoke() => ApplicationSettings.Default;
     }
@@ -196,12 +196,12 @@ namespace App
         internal static void Call(ViewModelProvider model, bool value) => model.AddLeadingIndex = value;
     }
 
-    internal static class InstanceHolder0112
+    internal static class ViewModelReader
     {
         internal static bool Call(ViewModelProvider model) => model.AddLeadingIndex;
     }
 
-    internal static class InstanceHolder0772
+    internal static class SettingsWriter
     {
         internal static void Call(ApplicationSettings settings, bool value) => settings.AddLeadingIndex = value;
     }

@@ -36,12 +36,12 @@ namespace App
             parts[IntValues.Of(1456)] = prefix;
             parts[IntValues.Of(1460)] = StringResources.ReadString(9790);
             parts[IntValues.Of(1464)] = suffix;
-			return InstanceHolder0412.Invoke(parts);
+			return PartsJoiner.Invoke(parts);
 		}
 
 		public int CompareTo(SortableEntry other)
 		{
-            return InstanceHolder45.Invoke(ref sortKey, other.sortKey);
+            return KeyComparer.Invoke(ref sortKey, other.sortKey);
 		}
 	}
 }

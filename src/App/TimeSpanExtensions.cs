@@ -12,19 +12,19 @@ namespace App {
             // which smaller parts follow it.
             if (HoursPart.Invoke(ref b) > IntValues.Of(836)) {
                 int d = HoursPart.Invoke(ref b);
-                c = InstanceHolder0142.Invoke(c, InstanceHolder01.Invoke(StringResources.ReadString(5234), InstanceHolder116.Invoke(ref d)));
+                c = TextJoiner.Invoke(c, TextFormatter.Invoke(StringResources.ReadString(5234), NumberText.Invoke(ref d)));
                 int e = MinutesPart.Invoke(ref b);
-                c = InstanceHolder0142.Invoke(c, InstanceHolder01.Invoke(StringResources.ReadString(5234), NumberWithUnit.Invoke(ref e, StringResources.ReadString(5243))));
-                int f = InstanceHolder67.Invoke(ref b);
-                c = InstanceHolder0142.Invoke(c, InstanceHolder01.Invoke(StringResources.ReadString(5248), NumberWithUnit.Invoke(ref f, StringResources.ReadString(5243))));
+                c = TextJoiner.Invoke(c, TextFormatter.Invoke(StringResources.ReadString(5234), NumberWithUnit.Invoke(ref e, StringResources.ReadString(5243))));
+                int f = SecondsPart.Invoke(ref b);
+                c = TextJoiner.Invoke(c, TextFormatter.Invoke(StringResources.ReadString(5248), NumberWithUnit.Invoke(ref f, StringResources.ReadString(5243))));
             } else if (MinutesPart.Invoke(ref b) > IntValues.Of(840)) {
                 int g = MinutesPart.Invoke(ref b);
-                c = InstanceHolder0142.Invoke(c, InstanceHolder01.Invoke(StringResources.ReadString(5234), InstanceHolder116.Invoke(ref g)));
-                int h = InstanceHolder67.Invoke(ref b);
-                c = InstanceHolder0142.Invoke(c, InstanceHolder01.Invoke(StringResources.ReadString(5248), NumberWithUnit.Invoke(ref h, StringResources.ReadString(5243))));
-            } else if (InstanceHolder67.Invoke(ref b) > IntValues.Of(844)) {
-                int i = InstanceHolder67.Invoke(ref b);
-                c = InstanceHolder0142.Invoke(c, InstanceHolder01.Invoke(StringResources.ReadString(5248), InstanceHolder116.Invoke(ref i)));
+                c = TextJoiner.Invoke(c, TextFormatter.Invoke(StringResources.ReadString(5234), NumberText.Invoke(ref g)));
+                int h = SecondsPart.Invoke(ref b);
+                c = TextJoiner.Invoke(c, TextFormatter.Invoke(StringResources.ReadString(5248), NumberWithUnit.Invoke(ref h, StringResources.ReadString(5243))));
+            } else if (SecondsPart.Invoke(ref b) > IntValues.Of(844)) {
+                int i = SecondsPart.Invoke(ref b);
+                c = TextJoiner.Invoke(c, TextFormatter.Invoke(StringResources.ReadString(5248), NumberText.Invoke(ref i)));
             }
             // If no branch's test passes, the result is an empty string.
             return c;
@@ -36,15 +36,15 @@ namespace App {
             string answer = "";
             if (HoursPart.Invoke(ref t) > IntValues.Of(848)) {
                 int d = HoursPart.Invoke(ref t);
-                answer = InstanceHolder0142.Invoke(answer, InstanceHolder01.Invoke(StringResources.ReadString(5255), InstanceHolder116.Invoke(ref d)));
+                answer = TextJoiner.Invoke(answer, TextFormatter.Invoke(StringResources.ReadString(5255), NumberText.Invoke(ref d)));
             }
             if (MinutesPart.Invoke(ref t) > IntValues.Of(852)) {
                 int e = MinutesPart.Invoke(ref t);
-                answer = InstanceHolder0142.Invoke(answer, InstanceHolder01.Invoke(StringResources.ReadString(5264), InstanceHolder116.Invoke(ref e)));
+                answer = TextJoiner.Invoke(answer, TextFormatter.Invoke(StringResources.ReadString(5264), NumberText.Invoke(ref e)));
             }
-            if (InstanceHolder67.Invoke(ref t) > IntValues.Of(856)) {
-                int f = InstanceHolder67.Invoke(ref t);
-                answer = InstanceHolder0142.Invoke(answer, InstanceHolder01.Invoke(StringResources.ReadString(5273), InstanceHolder116.Invoke(ref f)));
+            if (SecondsPart.Invoke(ref t) > IntValues.Of(856)) {
+                int f = SecondsPart.Invoke(ref t);
+                answer = TextJoiner.Invoke(answer, TextFormatter.Invoke(StringResources.ReadString(5273), NumberText.Invoke(ref f)));
             }
             // If no part passes its test, the result is an empty string.
             return answer;

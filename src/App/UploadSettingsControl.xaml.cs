@@ -10,7 +10,7 @@ namespace App {
         /// </summary>
         private static ViewModelProvider vm = ViewModelProvider.GetInstance( );
 
-        public SettingsView( ) { addLeadingIndex = IntValues.Of( 416 ) != 0; InstanceHolder72.Invoke( this ); DataContextBinder.Invoke( this, vm ); SettingsSubscriber.Call( vm, SettingsLoader.Call( InstanceHolder077.Invoke( ) ) ); }
+        public SettingsView( ) { addLeadingIndex = IntValues.Of( 416 ) != 0; ComponentInitializer.Invoke( this ); DataContextBinder.Invoke( this, vm ); SettingsSubscriber.Call( vm, SettingsLoader.Call( DefaultSettings.Invoke( ) ) ); }
 
         private bool addLeadingIndex;
 
@@ -19,8 +19,8 @@ namespace App {
         void OnApplySettingsClicked( object sender, RoutedEventArgs e ) {
             // Stores the view model's current options into the settings object before the commit
             // below persists them.
-            InstanceHolder0772.Call( InstanceHolder077.Invoke( ), InstanceHolder0112.Call( vm ) );
-            SettingsCommitter.Call( InstanceHolder077.Invoke( ) );
+            SettingsWriter.Call( DefaultSettings.Invoke( ), ViewModelReader.Call( vm ) );
+            SettingsCommitter.Call( DefaultSettings.Invoke( ) );
             // Sets the routed event's flag so the click does not travel further up the tree.
             RoutedEventFlagSetter.Call( e, IntValues.Of( 396 ) != 0 );
         }
