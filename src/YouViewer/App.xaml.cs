@@ -113,21 +113,19 @@ namespace YouViewer
             get { return title; }
             set
             {
-                // Despite its name, this flag records that the value differs, not that anyone is
-                // subscribed; the subscriber check comes below.
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 // String comparison is by value, so assigning an equal string raises no
                 // notification.
                 if(title != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 // The field is stored before the event fires, so handlers reading Title see the
                 // new value.
                 title = value;
                 // The null check stops the event from firing when there are no subscribers, as
                 // during construction.
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Title)));
                 }
@@ -138,13 +136,13 @@ namespace YouViewer
             get { return videoID; }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 if(videoID != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 videoID = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(VideoID)));
                 }
@@ -155,13 +153,13 @@ namespace YouViewer
             get { return videoUrl; }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 if(videoUrl != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 videoUrl = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(VideoUrl)));
                 }
@@ -172,13 +170,13 @@ namespace YouViewer
             get { return downloadUrl; }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 if(downloadUrl != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 downloadUrl = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(DownloadUrl)));
                 }
@@ -189,13 +187,13 @@ namespace YouViewer
             get { return format; }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 if(format != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 format = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Format)));
                 }
@@ -206,13 +204,13 @@ namespace YouViewer
             get { return convertTo; }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 if(convertTo != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 convertTo = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(ConvertTo)));
                 }
@@ -223,13 +221,13 @@ namespace YouViewer
             get { return resolution; }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 if(resolution != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 resolution = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Resolution)));
                 }
@@ -240,13 +238,13 @@ namespace YouViewer
             get { return duration; }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 if(duration != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 duration = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Duration)));
                 }
@@ -263,13 +261,13 @@ namespace YouViewer
             }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 if(size != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 size = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Size)));
                 }
@@ -286,15 +284,15 @@ namespace YouViewer
             }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 // Setting the same value again, for example 42 twice in a row, raises only one
                 // notification.
                 if(progress != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 progress = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Progress)));
                 }
@@ -308,13 +306,13 @@ namespace YouViewer
             }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 if(status != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 status = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Status)));
                 }
@@ -331,13 +329,13 @@ namespace YouViewer
             }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 if(index != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 index = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Index)));
                 }
@@ -352,13 +350,13 @@ namespace YouViewer
             get { return speed; }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 if(speed != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 speed = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(Speed)));
                 }
@@ -375,13 +373,13 @@ namespace YouViewer
             }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 if(retryCount != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 retryCount = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(RetryCount)));
                 }
@@ -395,13 +393,13 @@ namespace YouViewer
             get { return saveTo; }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 if(saveTo != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 saveTo = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(SaveTo)));
                 }
@@ -412,13 +410,13 @@ namespace YouViewer
             get { return fileName; }
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 if(fileName != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 fileName = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(FileName)));
                 }
@@ -437,15 +435,15 @@ namespace YouViewer
 
             set
             {
-                bool HasPropertyChangedSubscription = false;
+                bool valueChanged = false;
                 // For a bool the event fires only on a real flip, so setting false twice notifies
                 // once.
                 if(canDelete != value)
                 {
-                    HasPropertyChangedSubscription = true;
+                    valueChanged = true;
                 }
                 canDelete = value;
-                if(HasPropertyChangedSubscription && PropertyChangedEvent != null)
+                if(valueChanged && PropertyChangedEvent != null)
                 {
                     PropertyChangedEvent(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(CanDelete)));
                 }
