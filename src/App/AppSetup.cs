@@ -35,7 +35,7 @@ namespace App
         /// <summary>
         /// The update that lets Windows 7 use TLS 1.2 by default, or null on any other version.
         /// </summary>
-        internal static string GetWindwos7()
+        internal static string GetWindows7Patch()
         {
             Version version = Environment.OSVersion.Version;
             return version.Major == 6 && version.Minor == 1 ? "KB3140245" : null;

@@ -168,7 +168,7 @@ namespace App
             }
 
             var path = Path.Combine(pFullFile, start);
-            var directory = Directory.CreateDirectory(path);
+            Directory.CreateDirectory(path);
             return path;
         }
 
@@ -218,7 +218,7 @@ namespace App
         {
             AppSetup.ApplySecureProtocolType();
             AppSetup.ApplyDefaultConnectionLimit();
-            PatchManager.ExistsPatch(PatchManager.GetWindwos7());
+            PatchManager.ExistsPatch(PatchManager.GetWindows7Patch());
         }
 
     }
