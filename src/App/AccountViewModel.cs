@@ -83,7 +83,7 @@ namespace App
 
 		private void OnNavigate(object parameter)
 		{
-            NavigationHandler.PerformNavigation((parameter as string));
+            NavigationHandler.PerformNavigation(parameter as string);
 		}
 
 		internal static AccountViewModel GetInstance()

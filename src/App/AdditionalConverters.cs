@@ -60,7 +60,7 @@ namespace App
             }
 
             int place = (int)Math.Floor(Math.Log(byteCount, 1024));
-            decimal num = (decimal)byteCount / (decimal)((long)1 << place * 10);
+            decimal num = (decimal)byteCount / (1L << place * 10);
             if (place == 0)
             {
                 return $"{num} {suffixes[place]}";

@@ -81,8 +81,7 @@ namespace App
             {
                 if (!PlaylistReader.TryGetVideoId(clipboardText, out videoId))
                 {
-                    VideoEntrySource source = VideoEntrySource.Instance;
-                    source.StatusText = source.StatusText + " is not a valid video url.";
+                    VideoEntrySource.Instance.StatusText += " is not a valid video url.";
                     return;
                 }
                 try
@@ -92,9 +91,8 @@ namespace App
                     // unchanged and shows why in the status text.
                     ClipboardItem format = formats.First(IsPreferredFormat);
                     videoUrl = format.Url;
-                    string title = videoId.Substring(0);
                     VideoSettings settings = VideoEntrySource.Instance.Settings;
-                    AddVideo(new YouViewer.VideoInfoViewModel(videoUrl, title, settings.Format, settings.Quality, settings.Extension, VideoEntrySource.Instance.DownloadPath));
+                    AddVideo(new YouViewer.VideoInfoViewModel(videoUrl, videoId, settings.Format, settings.Quality, settings.Extension, VideoEntrySource.Instance.DownloadPath));
                 }
                 catch (Exception ex)
                 {
